@@ -33,6 +33,7 @@ public class QRReader : MonoBehaviour
         if (getCode || Input.GetKeyDown(KeyCode.Escape)) {
             Screen.orientation = ScreenOrientation.Portrait;
             Screen.orientation = ScreenOrientation.AutoRotation;
+            camTexture.Stop();
             SceneManager.LoadScene("bingoXtremeMain");
         }
     }

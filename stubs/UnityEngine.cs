@@ -112,6 +112,7 @@ namespace UnityEngine
 
         public void Play() => (width, height) = (FrameWidth, FrameHeight);
         public Color32[] GetPixels32() => FramePixels;
+        public void Stop() => Debug.Log("Camera stopped");
     }
 
     public class AudioSource : Component { public void Play() => Debug.Log("Playing sound"); }

@@ -53,7 +53,7 @@ public class ScreenTests : EngineTest
 
         Assert.DoesNotContain("Loading scene", Log(Frame));
         Input.KeysDown.Add(KeyCode.Escape);
-        Assert.Contains("Loading scene bingoXtremeMain", Log(Frame));
+        Assert.Matches("Camera stopped\\s+Loading scene bingoXtremeMain", Log(Frame));
         Assert.Null(ClientMemory.SessionHash);
 
         Input.KeysDown.Clear();
