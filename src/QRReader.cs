@@ -19,8 +19,8 @@ public class QRReader : MonoBehaviour
     void Start() {
         screenRect = new Rect(0, 0, Screen.width, Screen.height);
         camTexture = new WebCamTexture();
-        camTexture.requestedHeight = (int) (Screen.height);
-        camTexture.requestedWidth = (int) (Screen.width);
+        camTexture.requestedHeight = Screen.height;
+        camTexture.requestedWidth = Screen.width;
 
         if (camTexture != null)
         {
