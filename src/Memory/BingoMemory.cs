@@ -5,7 +5,6 @@ namespace Memory
 {
     public static class BingoMemory
     {
-        public static string BingoType = "American";
         public static IGrid Grid = new AmericanGrid();
         // The card dealt, column by column.
         public static int[][] BingoGrid;

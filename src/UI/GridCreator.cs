@@ -22,7 +22,6 @@ namespace UI
         //Creates a grid
         public void Start()
         {
-            var BingoType = BingoMemory.BingoType;
             if (ClientMemory.SessionHash == null)
             {
                 BingoMemory.BingoGrid = BingoMemory.Grid.CreateGrid();
