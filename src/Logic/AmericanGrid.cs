@@ -5,8 +5,8 @@ namespace Logic
 {
     public class AmericanGrid : IGrid
     {
-        int IGrid.Rows => 5;
-        int IGrid.Columns => 5;
+        int IGrid.Rows => Rows;
+        int IGrid.Columns => Columns;
 
         const int Rows = 5;
         const int Columns = 5;
@@ -17,12 +17,12 @@ namespace Logic
         public int[][] CreateGrid()
         {
             var rnd = new Random();
-            int[][] result = new int[5][];
+            int[][] result = new int[Columns][];
             int start = 1;
 
-            for (int x = 0; x < 5; x++)
+            for (int x = 0; x < Columns; x++)
             {
-                var pureResult = Enumerable.Range(start, 15).OrderBy(y => rnd.Next()).Take(5);
+                var pureResult = Enumerable.Range(start, 15).OrderBy(y => rnd.Next()).Take(Rows);
                 result[x] = pureResult.ToArray();
                 start += 15;
             }
